@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Data;
+using System.Data.SqlClient;
+using SoltaRix;
+using PS_DAL;
+using Train_DBUtility;
+
+namespace PS_BLL
+{
+    /// <summary>
+    /// 课程(课程信息表)
+    /// </summary>
+    public class SOLLAZO_Course_BLL
+    {
+        private SOLLAZO_Course_DAL service = new SOLLAZO_Course_DAL();
+
+        #region 公开服务
+        /// <summary>
+        /// 分页语句
+        /// </summary>
+        public DataTable Pageing(string column, string from, string where, string order, SqlParameter[] param, int pageStart, int pageEnd, out int count)
+        {
+            return service.Pageing(column, from, where, order, param, pageStart, pageEnd, out count);
+        }
+
+        /// <summary>
+        /// 添加N25175_Course_Model对象
+        /// </summary>
+        public bool Add(SOLLAZO_Course_Model model)
+        {
+            return service.Add(model, null);
+        }
+
+        /// <summary>
+        /// 添加N25175_Course_Model对象
+        /// </summary>
+        public bool Add(SOLLAZO_Course_Model model, SqlTransaction tran)
+        {
+            return service.Add(model, tran);
+        }
+
+        /// <summary>
+        /// 更新N25175_Course_Model对象
+        /// </summary>
+        public bool Update(SOLLAZO_Course_Model model)
+        {
+            return service.Update(model, null);
+        }
+
+        /// <summary>
+        /// 更新N25175_Course_Model对象
+        /// </summary>
+        public bool Update(SOLLAZO_Course_Model model, SqlTransaction tran)
+        {
+            return service.Update(model, tran);
+        }
+
+
+        /// <summary>
+        /// 删除N25175_Course_Model对象
+        /// </summary>
+        public int Delete(params string[] keys)
+        {
+            if (keys.Length == 1)
+            {
+                return Delete(new Guid(keys[0])) == false ? 0 : 1;
+            }
+            else if (keys.Length > 1)
+            {
+                using (SqlConnection conn = new SqlConnection(WebConnection.ConnectionString))
+                {
+                    conn.Open();
+                    SqlTransaction tran = conn.BeginTransaction();
+                    int result = 0;
+                    foreach (string str in keys)
+                    {
+                        if (this.Delete(new Guid(str), tran))
+                        {
+                            result++;
+                        }
+                    }
+                    tran.Commit();
+                    return result;
+                }
+            }
+            else return 0;
+        }
+
+        /// <summary>
+        /// 删除N25175_Course_Model对象
+        /// </summary>
+        public bool Delete(Guid key, SqlTransaction tran)
+        {
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Course_DAL.ce_idColumn.ColumnName),
+                tran,
+                service.ce_idParam(key));
+        }
+        /// <summary>
+        /// 删除N25175_Course_Model对象
+        /// </summary>
+        public bool Delete(Guid key)
+        {
+            return Delete(key, null);
+        }
+        /// <summary>
+        /// 是否存在指定列值的数据
+        /// </summary>
+        public bool isExist(string columnName, object value)
+        {
+            if (columnName == null || !Regex.IsMatch(columnName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                return false;
+            return service.isExist(columnName + " = " + "@" + columnName,
+                new SqlParameter(columnName, value));
+        }
+
+        /// <summary>
+        /// 根据主键返回N25175_Course_Model对象
+        /// </summary>
+        public SOLLAZO_Course_Model GetModel(Guid key)
+        {
+            return DataRowToModel(service.GetModelData(key, null));
+        }
+
+        /// <summary>
+        /// 根据主键返回N25175_Course_Model对象
+        /// </summary>
+        public SOLLAZO_Course_Model GetModel(Guid key, SqlTransaction tran)
+        {
+            return DataRowToModel(service.GetModelData(key, tran));
+        }
+
+
+        public SOLLAZO_Course_Model DataRowToModel(DataRow row)
+        {
+            if (row != null)
+            {
+                SOLLAZO_Course_Model model = new SOLLAZO_Course_Model();
+                #region Load Column
+                if (row[SOLLAZO_Course_DAL.ce_idColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.ce_id = new Guid(row[SOLLAZO_Course_DAL.ce_idColumn.ColumnName].ToString());
+                }
+                else
+                {
+                    model.DBNull_ce_id = true;
+                }
+
+                if (row[SOLLAZO_Course_DAL.ce_indexColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.ce_index = int.Parse(row[SOLLAZO_Course_DAL.ce_indexColumn.ColumnName].ToString());
+                }
+                else
+                {
+                    model.DBNull_ce_index = true;
+                }
+
+                if (row[SOLLAZO_Course_DAL.ce_nameColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.ce_name = (string)row[SOLLAZO_Course_DAL.ce_nameColumn.ColumnName];
+                }
+                else
+                {
+                    model.DBNull_ce_name = true;
+                }
+
+                if (row[SOLLAZO_Course_DAL.ce_cdateColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.ce_cdate = DateTime.Parse(row[SOLLAZO_Course_DAL.ce_cdateColumn.ColumnName].ToString());
+                }
+                else
+                {
+                    model.DBNull_ce_cdate = true;
+                }
+
+                if (row[SOLLAZO_Course_DAL.ce_udateColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.ce_udate = DateTime.Parse(row[SOLLAZO_Course_DAL.ce_udateColumn.ColumnName].ToString());
+                }
+                else
+                {
+                    model.DBNull_ce_udate = true;
+                }
+
+                #endregion
+                return model;
+            }
+            else return null;
+        }
+
+        public List<SOLLAZO_Course_Model> DataTableToList(DataTable dt)
+        {
+            List<SOLLAZO_Course_Model> itemList = new List<SOLLAZO_Course_Model>();
+            if (dt.Rows.Count == 0)
+                return itemList;
+
+            foreach (DataRow row in dt.Rows)
+            {
+                itemList.Add(DataRowToModel(row));
+            }
+            return itemList;
+        }
+
+        public bool addList(List<SOLLAZO_Course_Model> clist)
+        {
+            using (SqlConnection conn = new SqlConnection(WebConnection.ConnectionString))
+            {
+                conn.Open();
+                SqlTransaction tran = conn.BeginTransaction();
+                foreach (SOLLAZO_Course_Model model in clist)
+                {
+                    if (this.Add(model, tran) == false)
+                    {
+                        tran.Rollback();
+                        return false;
+                    }
+                }
+                tran.Commit();
+                return true;
+            }
+        }
+
+        public Dictionary<string, Guid> GetMaping(List<string> courseList)
+        {
+            DataTable dt = service.GetMapingData(courseList);
+            Dictionary<string, Guid> maping = new Dictionary<string, Guid>();
+            foreach (DataRow dr in dt.Rows)
+            {
+                maping.Add((string)dr[1], (Guid)dr[0]);
+            }
+            return maping;
+        }
+
+        /// <summary>
+        /// 课程选项
+        /// </summary>
+        public DataTable GetOption()
+        {
+            return service.GetOption();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace PS_DAL
+{
+    /// <summary>
+    /// This class has no members.
+    /// </summary>
+    class SOLLAZO_MealItem_DAL
+    {
+    }
+}

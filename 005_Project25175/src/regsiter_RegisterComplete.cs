@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public class regsiter_RegisterComplete : System.Web.UI.Page
+{
+    protected regsiter_RHead RHead;
+    protected regsiter_RFooter RFooter;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+}
