@@ -13,7 +13,7 @@ namespace SoltaRix
     /// <summary>
     /// SOLLAZO_Model 的摘要说明(SqlServer2016)
     /// </summary>
-    public class SOLLAZO_SystemAdmin_Model
+    public partial class SOLLAZO_SystemAdmin_Model
     {
         #region ========属性字段========
         /// <summary>

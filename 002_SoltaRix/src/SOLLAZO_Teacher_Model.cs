@@ -14,7 +14,7 @@ namespace SoltaRix
     /// Every column repeats one six-member block: backing field, assignment flag, NULL flag, value
     /// property, DBNull property and IsAssignment property.
     /// </summary>
-    public class SOLLAZO_Teacher_Model
+    public partial class SOLLAZO_Teacher_Model
     {
         #region Model
         private Guid _t_id;

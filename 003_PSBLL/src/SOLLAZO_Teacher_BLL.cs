@@ -13,6 +13,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Train_DBUtility;
+using Train_Common;
+using System.Web;
+using SOLLAZO_Teacher_DBConstant = PS_DAL.SOLLAZO_Teacher_DAL;
 
 namespace PS_BLL
 {
@@ -35,7 +38,7 @@ namespace PS_BLL
         public bool Add(SOLLAZO_Teacher_Model model)
         {
 
-            return service.Add(model);
+            return service.Add(model, null);
         }
         /// <summary>
         /// Lets the insert join a transaction opened elsewhere, as addList does.
@@ -47,7 +50,7 @@ namespace PS_BLL
         //修改信息
         public bool Update(SOLLAZO_Teacher_Model model)
         {
-            return service.Update(model);
+            return service.Update(model, null);
         }
         public bool Update(SOLLAZO_Teacher_Model model, SqlTransaction tran)
         {
@@ -116,7 +119,7 @@ namespace PS_BLL
         #region 获取实体
         public SOLLAZO_Teacher_Model GetModel(Guid key)
         {
-            DataRow row = service.GetModelData(key);
+            DataRow row = service.GetModelData(key, null);
             return DataRowToModel(row);
         }
         public SOLLAZO_Teacher_Model GetModel(Guid key, SqlTransaction tran)
@@ -169,13 +172,61 @@ namespace PS_BLL
                 {
                     model.DBNull_t_phone = true;
                 }
-                if (row[SOLLAZO_Teacher_DBConstant.t_idNumber] != Convert.DBNull)
+                if (row[SOLLAZO_Teacher_DBConstant.t_sex] != Convert.DBNull)
                 {
-                    model.t_idNumber = (string)row[SOLLAZO_Teacher_DBConstant.t_idNumber];
+                    model.t_sex = (string)row[SOLLAZO_Teacher_DBConstant.t_sex];
                 }
                 else
                 {
-                    model.DBNull_t_idNumber = true;
+                    model.DBNull_t_sex = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_jobNumber] != Convert.DBNull)
+                {
+                    model.t_jobNumber = (string)row[SOLLAZO_Teacher_DBConstant.t_jobNumber];
+                }
+                else
+                {
+                    model.DBNull_t_jobNumber = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_dept] != Convert.DBNull)
+                {
+                    model.t_dept = (string)row[SOLLAZO_Teacher_DBConstant.t_dept];
+                }
+                else
+                {
+                    model.DBNull_t_dept = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_user] != Convert.DBNull)
+                {
+                    model.t_user = (string)row[SOLLAZO_Teacher_DBConstant.t_user];
+                }
+                else
+                {
+                    model.DBNull_t_user = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_pass] != Convert.DBNull)
+                {
+                    model.t_pass = (string)row[SOLLAZO_Teacher_DBConstant.t_pass];
+                }
+                else
+                {
+                    model.DBNull_t_pass = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_login] != Convert.DBNull)
+                {
+                    model.t_login = Convert.ToBoolean(row[SOLLAZO_Teacher_DBConstant.t_login]);
+                }
+                else
+                {
+                    model.DBNull_t_login = true;
+                }
+                if (row[SOLLAZO_Teacher_DBConstant.t_need] != Convert.DBNull)
+                {
+                    model.t_need = Convert.ToBoolean(row[SOLLAZO_Teacher_DBConstant.t_need]);
+                }
+                else
+                {
+                    model.DBNull_t_need = true;
                 }
                 if (row[SOLLAZO_Teacher_DBConstant.t_note] != Convert.DBNull)
                 {
@@ -287,5 +338,100 @@ namespace PS_BLL
         {
             return service.GetOption();
         }
+    
+        #region 教师登录
+
+        public static readonly byte[] defaultKey = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
+
+        /// <summary>
+        /// 加密密码byte[24]
+        /// </summary>
+        public static string EncryptPass(string pass)
+        {
+            return EncryptString.Encrypt(pass, defaultKey);
+        }
+
+        public static string Teacher = "teacher";
+        public static string UserName = "teacherName";
+        public static string AutoLogin = "teacherAutoLogin";
+        public static string LoginUrl = "/phone/Login.aspx";
+        /// <summary>
+        /// 自动登录保存天数
+        /// </summary>
+        public static int AutoLoginDays = 30;
+
+        public static void NotLoginBack()
+        {
+            if (IsLogin() == false)
+            {
+                string returnstr = string.Format("<Script Language='JavaScript'>if ( window.confirm('登陆超时，请重新登陆！')) {{ top.location.href='{0}' }}else{{ top.location.href='{0}' }} </script>", LoginUrl);
+                HttpContext.Current.Response.Write(returnstr);
+                HttpContext.Current.Response.End();
+            }
+        }
+
+        public static Guid GetLoginKey()
+        {
+            return new Guid(CookieEncrypt.GetEncryptedCookieValue(Teacher));
+        }
+
+        public static bool IsLogin()
+        {
+            return CookieEncrypt.GetEncryptedCookieValue(Teacher) != string.Empty;
+        }
+
+        public static void Exit(bool isback)
+        {
+            foreach (string name in new string[] { Teacher, UserName, AutoLogin })
+            {
+                HttpContext.Current.Response.Cookies[name].Expires = DateTime.Now.AddYears(-1);
+                HttpContext.Current.Response.Cookies[name].Value = string.Empty;
+            }
+
+            if (isback)
+            {
+                string returnstr = string.Format("<Script Language='JavaScript'> top.location.href='{0}'  </script>", LoginUrl);
+                HttpContext.Current.Response.Write(returnstr);
+                HttpContext.Current.Response.End();
+            }
+        }
+
+        public SOLLAZO_Teacher_Model LoginModel(string user, string pass)
+        {
+            return DataRowToModel(service.LoginModel(user, pass));
+        }
+
+        /// <summary>
+        /// 登录，返回空表示登录成功，否则为错误信息
+        /// </summary>
+        public string Login(string user, string pass, bool autoLogin)
+        {
+            SOLLAZO_Teacher_Model model = LoginModel(user, EncryptPass(pass));
+            if (model == null)
+                return "用户名或密码错误登录失败！";
+            if (!model.t_login)
+                return "该账号还未允许登录，请等待管理员设置！";
+
+            int days = autoLogin ? AutoLoginDays : 0;
+            CookieEncrypt.SetEncryptedCookie(Teacher, model.t_id.ToString(), days);
+            CookieEncrypt.SetCookie(UserName, model.t_name, days);
+            CookieEncrypt.SetCookie(AutoLogin, autoLogin.ToString(), days);
+            return string.Empty;
+        }
+
+        public bool isExistUser(string user)
+        {
+            return service.isExistUser(user);
+        }
+
+        /// <summary>
+        /// 除key外是否已有该用户名
+        /// </summary>
+        public bool isExistUser(string user, Guid key)
+        {
+            return service.isExistUser(user, key, null);
+        }
+
+        #endregion
     }
 }

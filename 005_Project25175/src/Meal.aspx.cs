@@ -44,7 +44,7 @@ public partial class sys_Meal_Meal : System.Web.UI.Page
 
 
         SOLLAZO_Meal_BLL bll = new SOLLAZO_Meal_BLL();
-        DataTable dt = bll.Pageing("*", SOLLAZO_Meal_DAL.TableName, sw.ToWhere(), so.ToOrder(), sw.ToParameter(), minRowNumber, maxRowNumber, ref allRowsCount);
+        DataTable dt = bll.Pageing("*", SOLLAZO_Meal_DAL.TableName, sw.ToWhere(), so.ToOrder(), sw.ToParameter(), minRowNumber, maxRowNumber, out allRowsCount);
         rptData.DataSource = dt;
         rptData.DataBind();
         Train_Common.StaticOper.markPageNav(this, litPage, allRowsCount, pageNumber, pageSize, 2, 2);

@@ -35,7 +35,7 @@ public partial class sys_Notice_NoticeList : System.Web.UI.Page
         so.Add("n_index", true);
 
         if (Request["name"] != null) sw.Add("n_title", Request["name"].ToString(), OperType.like);
-        DataTable dt = bll.Pageing("*", SOLLAZO_Notice_DAL.TableName, sw.ToWhere(), so.ToOrder(), sw.ToParameter(), minRowNumber, maxRowNumber, ref allRowsCount);
+        DataTable dt = bll.Pageing("*", SOLLAZO_Notice_DAL.TableName, sw.ToWhere(), so.ToOrder(), sw.ToParameter(), minRowNumber, maxRowNumber, out allRowsCount);
         rptData.DataSource = dt;
         rptData.DataBind();
         Train_Common.StaticOper.markPageNav(this, litPage, allRowsCount, pageNumber, pageSize, 2, 2);

@@ -63,11 +63,11 @@ public partial class phone_OrderMeal_CurrentOrderMeal : System.Web.UI.Page
                 int mc = 0;
                 Int32.TryParse(Request["mc"], out mc);
 
-                System.Data.DataTable orderMealDT = omBLL.GetPagingOrderMeal(pagesize, SOLLAZO_Teacher_BLL.GetLoginKey(), date, mc);
+                System.Data.DataTable pageMealDT = omBLL.GetPagingOrderMeal(pagesize, SOLLAZO_Teacher_BLL.GetLoginKey(), date, mc);
                 JsonObject json = new JsonObject();
                 JsonArray jsonArr = new JsonArray();
 
-                foreach (System.Data.DataRow dr in orderMealDT.Rows)
+                foreach (System.Data.DataRow dr in pageMealDT.Rows)
                 {
                     JsonObject jo = new JsonObject();
                     jo.Accumulate("id", dr["om_id"]);
@@ -75,10 +75,10 @@ public partial class phone_OrderMeal_CurrentOrderMeal : System.Web.UI.Page
                     jo.Accumulate("date", ((DateTime)dr["om_mdate"]).ToString("ddd yyyy年MM月dd日"));
                     jsonArr.Add(jo);
                 }
-                if(orderMealDT.Rows.Count > 0
-                    && orderMealDT.Rows.Count == pagesize)
+                if(pageMealDT.Rows.Count > 0
+                    && pageMealDT.Rows.Count == pagesize)
                 {
-                    System.Data.DataRow dr = orderMealDT.Rows[orderMealDT.Rows.Count - 1];
+                    System.Data.DataRow dr = pageMealDT.Rows[pageMealDT.Rows.Count - 1];
                     sDate = ((DateTime)dr["om_mdate"]).ToString("yyyy-MM-dd");
                     sMc = (int)dr["om_mclass"];
                 }

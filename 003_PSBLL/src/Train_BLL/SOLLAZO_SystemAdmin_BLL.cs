@@ -10,7 +10,7 @@ using PS_DAL;
 using Train_Common;
 using Train_DBUtility;
 
-namespace Train_BLL
+namespace PS_BLL
 {
     /// <summary>
     /// 巡查组(管理员表)
@@ -158,6 +158,15 @@ namespace Train_BLL
                 else
                 {
                     model.DBNull_sa_index = true;
+                }
+
+                if (row[SOLLAZO_SystemAdmin_DAL.sa_mainColumn.ColumnName] != Convert.DBNull)
+                {
+                    model.sa_main = int.Parse(row[SOLLAZO_SystemAdmin_DAL.sa_mainColumn.ColumnName].ToString());
+                }
+                else
+                {
+                    model.DBNull_sa_main = true;
                 }
 
                 if (row[SOLLAZO_SystemAdmin_DAL.sa_userColumn.ColumnName] != Convert.DBNull)
