@@ -93,9 +93,9 @@ namespace SqlServerStandIn
 
         private static void Add(List<string> list, StringBuilder sb)
         {
-            string s = sb.ToString().Trim();
-            // Comment lines alone are no statement.
-            if (Regex.Replace(s, @"--[^\n]*", string.Empty).Trim().Length > 0) list.Add(s);
+            // Comment lines ahead of a statement go; comment lines alone are no statement.
+            string s = Regex.Replace(sb.ToString(), @"^(\s*--[^\n]*(\n|$))*", string.Empty).Trim();
+            if (s.Length > 0) list.Add(s);
             sb.Clear();
         }
 
@@ -134,7 +134,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// The T-SQL this project writes, as SQLite reads it: TOP becomes LIMIT, '+' beside a
+        /// The T-SQL this project writes, as SQLite reads it: TOP becomes LIMIT, N'' loses its N, '+' beside a
         /// string literal becomes '||', IDENTITY columns get a trigger that numbers new rows, and
         /// (max) lengths go. Brackets, getdate() and newid() SQLite takes as they are.
         /// </summary>
@@ -164,6 +164,9 @@ namespace SqlServerStandIn
             {
                 char c = sql[i];
                 if (c == '\'') inString = !inString;
+                // N'...' literals are plain strings to SQLite.
+                if (!inString && (c == 'N' || c == 'n') && i + 1 < sql.Length && sql[i + 1] == '\''
+                    && (i == 0 || !char.IsLetterOrDigit(sql[i - 1]) && sql[i - 1] != '_')) continue;
                 if (!inString && c == '+' && (PrevNonSpace(sql, i) == '\'' || NextNonSpace(sql, i) == '\''))
                 {
                     sb.Append("||");
