@@ -176,7 +176,7 @@ namespace SqlServerStandIn
                 string name = r.BVarChar();
                 r.U8();
                 TdsType t = r.TypeInfo();
-                args.Add(new KeyValuePair<string, object>(name, r.Value(t)));
+                args.Add(new KeyValuePair<string, object>(name, r.Value(t, true)));
             }
             if ((proc == "#10" || proc.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase)) && args.Count > 0)
             {
@@ -216,7 +216,8 @@ namespace SqlServerStandIn
                     }
                     else
                     {
-                        w.Done(doneToken, 0x0011, result.RecordsAffected);
+                        string verb = statement.TrimStart().Split(' ', '\n', '\t')[0].ToUpperInvariant();
+                        w.Done(doneToken, 0x0011, result.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : verb == "UPDATE" ? 0xC5 : 0xC1);
                     }
                 }
                 catch (SqliteException e)
@@ -310,7 +311,7 @@ namespace SqlServerStandIn
             foreach (object[] row in info.Rows)
             {
                 bool text = Convert.ToString(row[2]).ToLowerInvariant().Contains("char");
-                w.Row(new object[] { Convert.ToInt32(row[0]) + 1, row[1], text ? TdsWriter.Collation : null, text ? "Latin1_General_CI_AS" : null }, types);
+                w.Row(new object[] { Convert.ToInt32(row[0]) + 1, row[1], text ? TdsWriter.Collation : null, text ? "Chinese_PRC_CI_AS" : null }, types);
             }
             w.Done(doneToken, 0x0011, info.Rows.Count);
         }

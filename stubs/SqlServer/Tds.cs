@@ -88,7 +88,7 @@ namespace SqlServerStandIn
         /// A value of type t as SQLite stores it: whole numbers as long, text, Guids and dates as
         /// text, other numbers as double, binary as byte[]; null for NULL.
         /// </summary>
-        public object Value(TdsType t)
+        public object Value(TdsType t, bool rpc = false)
         {
             byte[] raw;
             switch (t.Code)
@@ -101,6 +101,8 @@ namespace SqlServerStandIn
                     break;
                 case 0x63: case 0x23: case 0x22:
                     {
+                        // an RPC parameter has its length alone; a bulk-copy row a text pointer first
+                        if (rpc) { int n = I32(); raw = n == -1 ? null : Bytes(n); break; }
                         int ptr = U8();
                         if (ptr == 0) return null;
                         Bytes(ptr + 8);
@@ -118,7 +120,7 @@ namespace SqlServerStandIn
             switch (t.Code)
             {
                 case 0xE7: case 0xEF: case 0x63: return Encoding.Unicode.GetString(raw);
-                case 0xA7: case 0xAF: case 0x23: return Encoding.Latin1.GetString(raw);
+                case 0xA7: case 0xAF: case 0x23: return TdsWriter.CodePage.GetString(raw);
                 case 0xA5: case 0xAD: case 0x22: return raw;
                 case 0x24: return new Guid(raw).ToString().ToUpperInvariant();
                 case 0x30: case 0x32: case 0x68: case 0x34: case 0x38: case 0x7F: case 0x26:
@@ -169,7 +171,11 @@ namespace SqlServerStandIn
     /// </summary>
     public class TdsWriter
     {
-        public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        /// <summary>
+        /// The server's collation, Chinese_PRC_CI_AS: non-Unicode text travels in code page 936.
+        /// </summary>
+        public static readonly byte[] Collation = { 0x04, 0x08, 0xD0, 0x00, 0x00 };
+        public static readonly Encoding CodePage = CodePagesEncodingProvider.Instance.GetEncoding(936);
         public readonly MemoryStream Stream = new MemoryStream();
 
         public void U8(int v) { Stream.WriteByte((byte)v); }
@@ -198,11 +204,15 @@ namespace SqlServerStandIn
             BVarChar(oldValue);
         }
 
-        public void Done(int token, int status, long count)
+        /// <summary>
+        /// Ends a statement; command is the kind of statement (0xC1 SELECT, 0xC3 INSERT, 0xC4 DELETE,
+        /// 0xC5 UPDATE), as SqlClient counts the rows of changes only.
+        /// </summary>
+        public void Done(int token, int status, long count, int command = 0xC1)
         {
             U8(token);
             U16(status);
-            U16(0xC1);
+            U16(command);
             I64(count);
         }
 
