@@ -78,7 +78,7 @@ namespace Project25175.Tests
             Dictionary<string, string> fields = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\"", RegexOptions.IgnoreCase))
             {
-                fields[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+                fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             }
             for (int i = 0; i < nameValues.Length; i += 2)
             {
@@ -87,7 +87,7 @@ namespace Project25175.Tests
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, string> f in fields)
             {
-                sb.Append(sb.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(f.Value));
+                sb.Append(sb.Length == 0 ? "" : "&").Append(WebUtility.UrlEncode(f.Key)).Append('=').Append(WebUtility.UrlEncode(f.Value));
             }
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url(path));
             request.Method = "POST";
@@ -123,6 +123,54 @@ namespace Project25175.Tests
                 Html = Encoding.UTF8.GetString(Body);
             }
             return Html;
+        }
+
+        /// <summary>
+        /// Logs the administrator in as the admin login page does after its licence check: the admin
+        /// found by the project's own login query, its cookies set by the project's CookieEncrypt,
+        /// which the browser then keeps. It runs in an AppDomain of its own, as Mono's web configuration,
+        /// once started outside a host, hides the test's connection string.
+        /// </summary>
+        public Browser AsAdmin()
+        {
+            if (adminCookies == null)
+            {
+                AppDomain domain = AppDomain.CreateDomain("login", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    adminCookies = ((AdminLogin)domain.CreateInstanceAndUnwrap(typeof(AdminLogin).Assembly.FullName, typeof(AdminLogin).FullName)).Login();
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+            foreach (string[] cookie in adminCookies)
+            {
+                Cookies.Add(new Cookie(cookie[0], cookie[1], "/", "127.0.0.1"));
+            }
+            return this;
+        }
+
+        private static string[][] adminCookies;
+
+        public class AdminLogin : MarshalByRefObject
+        {
+            public string[][] Login()
+            {
+                SoltaRix.SOLLAZO_SystemAdmin_Model admin = new PS_BLL.SOLLAZO_SystemAdmin_BLL().LoginModel("admin", PS_BLL.SOLLAZO_SystemAdmin_BLL.EncryptPass("admin"));
+                AppDomain.CurrentDomain.SetData(".appVPath", "/");
+                AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+                Train_Common.CookieEncrypt.SetEncryptedCookie(PS_BLL.SOLLAZO_SystemAdmin_BLL.Admin, admin.sa_id.ToString());
+                Train_Common.CookieEncrypt.SetEncryptedCookie(PS_BLL.SOLLAZO_SystemAdmin_BLL.dateID, DateTime.Now.ToString(PS_BLL.SOLLAZO_SystemAdmin_BLL.dateIDFormat));
+                List<string[]> cookies = new List<string[]>();
+                foreach (string name in HttpContext.Current.Response.Cookies.AllKeys)
+                {
+                    cookies.Add(new[] { name, HttpContext.Current.Response.Cookies[name].Value });
+                }
+                return cookies.ToArray();
+            }
         }
 
         /// <summary>
