@@ -262,7 +262,7 @@ namespace SqlServerStandIn
                 SendSingle(w, "", tran == null ? 0 : 1, doneToken);
                 return true;
             }
-            Match fmtOnly = Regex.Match(s, @"^SET\s+FMTONLY\s+ON\s+(select\s+\*\s+from\s+.*?)\s+SET\s+FMTONLY\s+OFF", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            Match fmtOnly = Regex.Match(s, @"^SET\s+FMTONLY\s+ON\s+(select\s+\*\s+from\s+.*?)\s+SET\s+FMTONLY\s+OFF\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (fmtOnly.Success)
             {
                 Result result = db.Execute(conn, tran, fmtOnly.Groups[1].Value + " LIMIT 0", new Dictionary<string, object>());
@@ -270,7 +270,8 @@ namespace SqlServerStandIn
                 for (int i = 0; i < result.Names.Count; i++) types.Add(TdsWriter.TypeFor(result.Types[i], result.Rows, i));
                 w.ColMetadata(result.Names, types);
                 w.Done(doneToken, 0x0011, 0);
-                return true;
+                // SqlBulkCopy sends its sp_tablecollations call in the same statement
+                return fmtOnly.Groups[2].Value.Length == 0 || Special(w, fmtOnly.Groups[2].Value, doneToken);
             }
             Match collations = Regex.Match(s, @"^exec\s+\S*sp_tablecollations\w*\s+N'(.*)'$", RegexOptions.IgnoreCase);
             if (collations.Success)
