@@ -39,7 +39,7 @@ namespace Project25175.Tests
             Assert.Contains(phone, Cells(b.Body));
         }
 
-        private static string Cells(byte[] xls)
+        internal static string Cells(byte[] xls)
         {
             string all = "";
             foreach (NPOI.SS.UserModel.IRow row in new HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0))
@@ -56,6 +56,7 @@ namespace Project25175.Tests
             b.Get("/sys/Admin/AdminAdd.aspx");
             Assert.Contains("window.parent.reload();", b.Post("/sys/Admin/AdminAdd.aspx", form));
             Assert.Contains("手机号已存在", b.Post("/sys/Admin/AdminAdd.aspx", form));
+            Assert.Contains("总管理员才能设置", new Browser().AsAdmin("admin2", "pw").Get("/sys/Admin/Admin.aspx"));
             Guid id = new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001").sa_id;
             Assert.Contains("\"state\":1", b.Get("/sys/Admin/Admin.aspx?did=" + id));
             Assert.Null(new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001"));

@@ -91,6 +91,10 @@ namespace Project25175.Tests
             b.Post("/phone/OrderMeal/OrderMeal.aspx", single);
             Assert.Equal("OrderMealComplete.aspx?gq=0&cf=0&cg=3", b.Location.Substring(b.Location.LastIndexOf('/') + 1));
             Assert.Contains("成功预订 3 餐", b.Follow());
+            Browser admin = new Browser().AsAdmin();
+            Assert.Contains("孙老师", admin.Get("/sys/Main.aspx?mclass=2&date=" + day));
+            admin.Get("/sys/Main.aspx?excel=1&mclass=2&date=" + day);
+            Assert.Contains(phone, AdminTests.Cells(admin.Body));
             b.Get("/phone/OrderMeal/OrderMeal.aspx");
             b.Post("/phone/OrderMeal/OrderMeal.aspx", single);
             Assert.EndsWith("gq=0&cf=3&cg=0", b.Location);

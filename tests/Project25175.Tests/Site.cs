@@ -126,19 +126,21 @@ namespace Project25175.Tests
         }
 
         /// <summary>
-        /// Logs the administrator in as the admin login page does after its licence check: the admin
+        /// Logs an administrator in as the admin login page does after its licence check: the admin
         /// found by the project's own login query, its cookies set by the project's CookieEncrypt,
         /// which the browser then keeps. It runs in an AppDomain of its own, as Mono's web configuration,
         /// once started outside a host, hides the test's connection string.
         /// </summary>
-        public Browser AsAdmin()
+        public Browser AsAdmin(string user = "admin", string pass = "admin")
         {
-            if (adminCookies == null)
+            string[][] adminCookies;
+            if (!logins.TryGetValue(user + "\n" + pass, out adminCookies))
             {
                 AppDomain domain = AppDomain.CreateDomain("login", null, AppDomain.CurrentDomain.SetupInformation);
                 try
                 {
-                    adminCookies = ((AdminLogin)domain.CreateInstanceAndUnwrap(typeof(AdminLogin).Assembly.FullName, typeof(AdminLogin).FullName)).Login();
+                    adminCookies = ((AdminLogin)domain.CreateInstanceAndUnwrap(typeof(AdminLogin).Assembly.FullName, typeof(AdminLogin).FullName)).Login(user, pass);
+                    logins[user + "\n" + pass] = adminCookies;
                 }
                 finally
                 {
@@ -152,13 +154,13 @@ namespace Project25175.Tests
             return this;
         }
 
-        private static string[][] adminCookies;
+        private static readonly Dictionary<string, string[][]> logins = new Dictionary<string, string[][]>();
 
         public class AdminLogin : MarshalByRefObject
         {
-            public string[][] Login()
+            public string[][] Login(string user, string pass)
             {
-                SoltaRix.SOLLAZO_SystemAdmin_Model admin = new PS_BLL.SOLLAZO_SystemAdmin_BLL().LoginModel("admin", PS_BLL.SOLLAZO_SystemAdmin_BLL.EncryptPass("admin"));
+                SoltaRix.SOLLAZO_SystemAdmin_Model admin = new PS_BLL.SOLLAZO_SystemAdmin_BLL().LoginModel(user, PS_BLL.SOLLAZO_SystemAdmin_BLL.EncryptPass(pass));
                 AppDomain.CurrentDomain.SetData(".appVPath", "/");
                 AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
                 HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
