@@ -58,7 +58,7 @@ public class sys_Admin_Admin : Page
         int startIndex = (index - 1) * size;//开始索引
         int endIndex = (startIndex + size) - 1;//结束索引
         SqlWhere w = new SqlWhere();
-        w.Add("sa_main", 1, OperType.EQ);//条件查询
+        w.Add("sa_main", 0, OperType.EQ);//条件查询
         if (!string.IsNullOrEmpty(Request["name"]))
             w.Add("sa_name", Request["name"], OperType.LK);
         SqlOrder oder = new SqlOrder();

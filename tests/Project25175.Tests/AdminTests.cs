@@ -51,15 +51,16 @@ namespace Project25175.Tests
         public void AdminAddRefusesADuplicatePhoneAndTheMainAdminDeletes()
         {
             Browser b = new Browser().AsAdmin();
-            Assert.Contains(">admin<", b.Get("/sys/Admin/Admin.aspx"));
             string[] form = { "txtsa_user", "admin2", "txtsa_pass", "pw", "txtsa_name", "副管理员", "txt_phone", "13900000001", "txtsa_question", "q", "txtsa_answer", "a", "btnSubmit", "保存" };
             b.Get("/sys/Admin/AdminAdd.aspx");
             Assert.Contains("window.parent.reload();", b.Post("/sys/Admin/AdminAdd.aspx", form));
             Assert.Contains("手机号已存在", b.Post("/sys/Admin/AdminAdd.aspx", form));
+            Assert.Contains("副管理员", b.Get("/sys/Admin/Admin.aspx"));
             Assert.Contains("总管理员才能设置", new Browser().AsAdmin("admin2", "pw").Get("/sys/Admin/Admin.aspx"));
             Guid id = new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001").sa_id;
             Assert.Contains("\"state\":1", b.Get("/sys/Admin/Admin.aspx?did=" + id));
             Assert.Null(new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001"));
+            Assert.DoesNotContain("副管理员", b.Get("/sys/Admin/Admin.aspx"));
         }
 
         private static int phones;

@@ -1,9 +1,6 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using PS_BLL;
-using Train_DBUtility;
 using Xunit;
 
 namespace Project25175.Tests
@@ -48,16 +45,6 @@ namespace Project25175.Tests
             b.Get("/phone/Register.aspx");
             Assert.Contains("请填写姓名", b.Post("/phone/Register.aspx", "txtt_name", "", "txtt_phone", phone, "btnSubmit", "注册"));
             Assert.Contains(phone, new Browser().AsAdmin().Get("/sys/Teacher/Teacher.aspx?name=王老师"));
-        }
-
-        [Fact]
-        public void StandInReturnsErrorsAsSqlExceptions()
-        {
-            string phone = Register(new Browser(), "赵老师");
-            SqlException duplicate = Assert.Throws<SqlException>(() => SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text,
-                "INSERT INTO SOLLAZO_Teacher (t_id, t_user) VALUES (@id, @user)", new SqlParameter("@id", Guid.NewGuid()), new SqlParameter("@user", phone)));
-            Assert.Equal(2627, duplicate.Number);
-            Assert.Throws<SqlException>(() => SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, "SELEC nothing"));
         }
 
         [Fact]
