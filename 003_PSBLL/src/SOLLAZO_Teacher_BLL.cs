@@ -344,11 +344,12 @@ namespace PS_BLL
         public static readonly byte[] defaultKey = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
 
         /// <summary>
-        /// 加密密码byte[24]
+        /// 密码的单向散列（PBKDF2，盐为defaultKey byte[24]），不能还原
         /// </summary>
         public static string EncryptPass(string pass)
         {
-            return EncryptString.Encrypt(pass, defaultKey);
+            using (System.Security.Cryptography.Rfc2898DeriveBytes hash = new System.Security.Cryptography.Rfc2898DeriveBytes(pass, defaultKey, 10000))
+                return Convert.ToBase64String(hash.GetBytes(24));
         }
 
         public static string Teacher = "teacher";

@@ -75,6 +75,6 @@ INSERT INTO SOLLAZO_Config (c_id, c_key, c_value, c_cdate, c_udate) VALUES (newi
 INSERT INTO SOLLAZO_Config (c_id, c_key, c_value, c_cdate, c_udate) VALUES (newid(), 3, N'3', getdate(), getdate());
 INSERT INTO SOLLAZO_Config (c_id, c_key, c_value, c_cdate, c_udate) VALUES (newid(), 4, N'2', getdate(), getdate());
 INSERT INTO SOLLAZO_Config (c_id, c_key, c_value, c_cdate, c_udate) VALUES (newid(), 5, N'语文组,数学组,英语组', getdate(), getdate());
--- The main administrator: user admin, password admin (encrypted as the site encrypts it).
+-- The main administrator: user admin, password admin (hashed as the site hashes it).
 INSERT INTO SOLLAZO_SystemAdmin (sa_id, sa_main, sa_user, sa_pass, sa_name, sa_note, sa_question, sa_answer, sa_phone, sa_cdate, sa_udate)
-    VALUES (newid(), 1, N'admin', N'3nL+CVd4ffA=', N'管理员', N'', N'', N'', N'', getdate(), getdate());
+    VALUES (newid(), 1, N'admin', N'RCwZbl6yjToBplpvK5jtsV7dOj9/BroH', N'管理员', N'', N'', N'', N'', getdate(), getdate());

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using NPOI.HSSF.UserModel;
 using PS_BLL;
+using Train_Common;
 using Xunit;
 
 namespace Project25175.Tests
@@ -57,7 +59,9 @@ namespace Project25175.Tests
             Assert.Contains("手机号已存在", b.Post("/sys/Admin/AdminAdd.aspx", form));
             Assert.Contains("副管理员", b.Get("/sys/Admin/Admin.aspx"));
             Assert.Contains("总管理员才能设置", new Browser().AsAdmin("admin2", "pw").Get("/sys/Admin/Admin.aspx"));
-            Guid id = new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001").sa_id;
+            SoltaRix.SOLLAZO_SystemAdmin_Model added = new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001");
+            Assert.Throws<CryptographicException>(() => EncryptString.Decrypt(added.sa_pass, SOLLAZO_SystemAdmin_BLL.defaultKey));
+            Guid id = added.sa_id;
             Assert.Contains("\"state\":1", b.Get("/sys/Admin/Admin.aspx?did=" + id));
             Assert.Null(new SOLLAZO_SystemAdmin_BLL().GetPhoneModel("13900000001"));
             Assert.DoesNotContain("副管理员", b.Get("/sys/Admin/Admin.aspx"));
@@ -129,10 +133,13 @@ namespace Project25175.Tests
             b.Get("/sys/Notice/NoticeAdd.aspx");
             Assert.Contains("请填写标题", b.Post("/sys/Notice/NoticeAdd.aspx", "txtn_title", "", "txtn_date", "2026-12-01", "btnSubmit", "保存"));
             b.Get("/sys/Notice/NoticeAdd.aspx");
+            Assert.Contains("无效的日期", b.Post("/sys/Notice/NoticeAdd.aspx", "txtn_title", "无日期", "txtn_date", "", "btnSubmit", "保存"));
+            b.Get("/sys/Notice/NoticeAdd.aspx");
             b.Post("/sys/Notice/NoticeAdd.aspx", "txtn_title", "放假通知", "txtn_date", "2026-12-01", "txtn_content", "元旦放假", "btnSubmit", "保存");
             Assert.Contains("window.parent.reload();", b.Html);
             string id = Regex.Match(b.Get("/sys/Notice/NoticeList.aspx?name=放假"), "NoticeEdit.aspx\\?id=([0-9a-f-]+)").Groups[1].Value;
             Assert.Contains("元旦放假", b.Get("/sys/Notice/NoticeEdit.aspx?id=" + id));
+            Assert.Contains("无效的日期", b.Post("/sys/Notice/NoticeEdit.aspx?id=" + id, "txtn_title", "开学通知", "txtn_date", "", "btnSubmit", "保存"));
             b.Post("/sys/Notice/NoticeEdit.aspx?id=" + id, "txtn_title", "开学通知", "txtn_date", "2026-12-02", "txtn_content", "开学", "btnSubmit", "保存");
             Assert.Contains("2026-12-02", b.Get("/sys/Notice/NoticeList.aspx?name=开学"));
             Assert.Contains("\"state\":1", b.Get("/sys/Notice/NoticeList.aspx?did=" + id));

@@ -6,8 +6,7 @@ using System.Text;
 namespace Train_Common
 {
     /// <summary>
-    /// Triple DES over the UTF-8 text, written as Base64. The same text and key always give the
-    /// same result, so stored passwords can be compared with a new encryption of the typed one.
+    /// Triple DES over the UTF-8 text, written as Base64 (the encrypted cookies of CookieEncrypt).
     /// </summary>
     public static class EncryptString
     {
