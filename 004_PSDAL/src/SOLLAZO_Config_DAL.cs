@@ -239,6 +239,7 @@ namespace PS_DAL
                 strSql.Append(string.Format("{0} = @{0},", c_udate));
                 param.Add(c_udateParam(model.DBNull_c_udate ? Convert.DBNull : model.c_udate));
             }
+            if (param.Count == 0) return false;
             // Removes the trailing comma from the last SET item. The builder is never empty at
             // this point because the "Update ... Set " prefix is always there.
             strSql = strSql.Length > 0 ? strSql.Remove(strSql.Length - 1, 1) : strSql;

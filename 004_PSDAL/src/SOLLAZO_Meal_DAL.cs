@@ -260,6 +260,7 @@ namespace PS_DAL
                 strSql.Append(string.Format("{0} = @{0},", m_udate));
                 param.Add(m_udateParam(model.DBNull_m_udate ? Convert.DBNull : model.m_udate));
             }
+            if (param.Count == 0) return false;
             // Removes the trailing comma from the last SET item. The "Update ... Set " prefix
             // means the builder is never empty here.
             strSql = strSql.Length > 0 ? strSql.Remove(strSql.Length - 1, 1) : strSql;

@@ -189,6 +189,7 @@ namespace PS_DAL
                 strSql.Append(string.Format("{0} = @{0},", n_udate));
                 param.Add(n_udateParam(model.DBNull_n_udate ? DBNull.Value : (object)model.n_udate));
             }
+            if (param.Count == 0) return false;
             strSql = strSql.Length > 0 ? strSql.Remove(strSql.Length - 1, 1) : strSql;
             strSql.Append(" Where n_id=@n_id  ");
 

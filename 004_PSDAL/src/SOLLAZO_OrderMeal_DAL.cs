@@ -73,6 +73,7 @@ namespace PS_DAL {
         /// </summary>
         public bool Update(SOLLAZO_OrderMeal_Model model, SqlTransaction tran) {
             List<KeyValuePair<string, SqlParameter>> columns = AssignedColumns(model, false);
+            if (columns.Count == 0) return false;
             List<SqlParameter> paramList = columns.ConvertAll(c => c.Value);
             string sql = string.Format("Update {0} Set {1} Where om_id=@om_id", TableName,
                 string.Join(",", columns.ConvertAll(c => string.Format("{0} = @{0}", c.Key)).ToArray()));

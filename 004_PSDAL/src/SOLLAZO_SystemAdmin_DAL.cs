@@ -110,6 +110,7 @@ namespace PS_DAL {
         /// </summary>
         public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran) {
             List<KeyValuePair<string, SqlParameter>> columns = AssignedColumns(model, false);
+            if (columns.Count == 0) return false;
             List<SqlParameter> paramList = columns.ConvertAll(c => c.Value);
             string sql = string.Format("Update {0} Set {1} Where sa_id=@sa_id", TableName,
                 string.Join(",", columns.ConvertAll(c => string.Format("{0} = @{0}", c.Key)).ToArray()));

@@ -251,6 +251,7 @@ namespace PS_DAL {
                 sb.Append(string.Format("{0} = @{0},", t_udate));
                 paramList.Add(t_udateParam((model.DBNull_t_udate ? Convert.DBNull : model.t_udate)));
             }
+            if (paramList.Count == 0) return false;
             sb = ((sb.Length > 0)
                         ? sb.Remove((sb.Length - 1), 1)
                         : sb);
