@@ -71,9 +71,9 @@ public partial class sys_Main : System.Web.UI.Page
         {
             if (dtNow.Hour < 9)
                 mclass = 1;
-            if (dtNow.Hour > 9 && dtNow.Hour < 13)
+            if (dtNow.Hour >= 9 && dtNow.Hour < 13)
                 mclass = 2;
-            if (dtNow.Hour > 13)
+            if (dtNow.Hour >= 13)
                 mclass = 3;
         }
 

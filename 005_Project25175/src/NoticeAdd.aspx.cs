@@ -35,7 +35,12 @@ public partial class sys_Notice_NoticeAdd : System.Web.UI.Page
         string n_title = Train_Common.PageValidate.InputText(this.txtn_title.Text, 50);
         string n_introd = "";
         string n_content = this.txtn_content.Text;
-        DateTime n_date = DateTime.Parse(this.txtn_date.Text);
+        DateTime n_date;
+        if (!DateTime.TryParse(this.txtn_date.Text, out n_date))
+        {
+            Train_Common.MessageBox.Show(this, "无效的日期！");
+            return 3;
+        }
         DateTime n_cdate = DateTime.Now;
 
         DateTime n_udate = DateTime.Now;

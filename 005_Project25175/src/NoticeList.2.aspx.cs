@@ -53,7 +53,7 @@ public class phone_Notice_NoticeList : Page
                 size = int.Parse(base.Request["size"]);
             }
             int num2 = ((((index - 1) * size) + 1) + 15) + 0;
-            int num3 = ((num2 + size) - 1) + 15;
+            int num3 = (num2 + size) - 1;
             int num4 = 0;
             SqlWhere w = new SqlWhere();
             SqlOrder oder = new SqlOrder();

@@ -11,9 +11,9 @@ public partial class phone_OrderMealComplete : System.Web.UI.Page
 
         if (!string.IsNullOrEmpty(Request["gq"]) && !string.IsNullOrEmpty(Request["cf"]) && !string.IsNullOrEmpty(Request["cg"]))
         {
-            this.litCount.Text = Request["cg"].ToString();
-            this.litGQ.Text = Request["gq"].ToString();
-            this.litCF.Text = Request["cf"].ToString();
+            this.litCount.Text = Server.HtmlEncode(Request["cg"].ToString());
+            this.litGQ.Text = Server.HtmlEncode(Request["gq"].ToString());
+            this.litCF.Text = Server.HtmlEncode(Request["cf"].ToString());
         }
         else
         {

@@ -88,7 +88,7 @@ public partial class phone_Register : System.Web.UI.Page
         model.t_note = t_note;
         model.t_cdate = t_cdate;
         model.t_udate = t_udate;
-        model.t_login = true;    //默认不允许登陆
+        model.t_login = false;    //默认不允许登陆
 
         if (!ea.Add(model)) return 2;
 

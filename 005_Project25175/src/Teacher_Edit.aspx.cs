@@ -90,7 +90,7 @@ public partial class sys_Teacher_Teacher_Edit : System.Web.UI.Page
         string name = PageValidate.InputText(txtt_name.Text.Trim(), 50);
         string jobNumber = "";
         string note = "";
-        string user = PageValidate.InputText(txtt_phone.Text, 50);
+        string user = PageValidate.InputText(txtt_phone.Text.Trim(), 50);
         string phone = user;
         string dept = PageValidate.InputText(ddlDept.SelectedValue, 50);
         DateTime cdate = DateTime.Now;

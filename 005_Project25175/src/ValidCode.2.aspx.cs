@@ -67,7 +67,8 @@ public partial class phone_ValidCode : System.Web.UI.Page
             int y2 = rand.Next(50);
 
             Color clr = cresult[rand.Next(cresult.Length)];
-            g.DrawLine(new Pen(clr), x1, y1, x2, y2);
+            using (Pen pen = new Pen(clr))
+                g.DrawLine(pen, x1, y1, x2, y2);
         }
 
         //画验证码字符串
@@ -76,7 +77,9 @@ public partial class phone_ValidCode : System.Web.UI.Page
             string fnt = fonts[rand.Next(fonts.Length)];
             Font ft = new Font(fnt, 26);
             Color clr = cresult[rand.Next(cresult.Length)];
-            g.DrawString(checkCode[i].ToString(), ft, new SolidBrush(clr), (float)i * 40 + 8, (float)3);
+            using (ft)
+            using (SolidBrush brush = new SolidBrush(clr))
+                g.DrawString(checkCode[i].ToString(), ft, brush, (float)i * 40 + 8, (float)3);
         }
 
         //画噪点

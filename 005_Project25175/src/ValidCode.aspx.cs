@@ -47,7 +47,8 @@ public partial class sys_ValidCode : System.Web.UI.Page
             ex = random.Next(200);
             ey = random.Next(50);
             c = colorArray[random.Next(colorArray.Length)];
-            graphic.DrawLine(new Pen(c), sx, sy, ex, ey);
+            using (Pen pen = new Pen(c))
+                graphic.DrawLine(pen, sx, sy, ex, ey);
         }
 
         int x;
@@ -56,7 +57,9 @@ public partial class sys_ValidCode : System.Web.UI.Page
             string familyFond = fontArray[random.Next(fontArray.Length)];
             Font textFont = new Font(familyFond, 26);
             Color c2 = colorArray[random.Next(colorArray.Length)];
-            graphic.DrawString(checkCode[x].ToString(), textFont, new SolidBrush(c2), x * 40 + 8, 3);
+            using (textFont)
+            using (SolidBrush brush = new SolidBrush(c2))
+                graphic.DrawString(checkCode[x].ToString(), textFont, brush, x * 40 + 8, 3);
         }
 
 

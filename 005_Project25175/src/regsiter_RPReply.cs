@@ -34,7 +34,9 @@ public class regsiter_RPReply : System.Web.UI.Page
             if (!string.IsNullOrEmpty(Request["id"]))
             {
                 PS_BLL.SOLLAZO_SystemAdmin_BLL _bll = new PS_BLL.SOLLAZO_SystemAdmin_BLL();
-                Guid id = new Guid(Request["id"]);
+                Guid id;
+                if (!Guid.TryParse(Request["id"], out id))
+                    Server.Transfer("RPUser.aspx", true);
                 ViewState["gid"] = id.ToString();
                 SoltaRix.SOLLAZO_SystemAdmin_Model m_Model = _bll.GetModel(id);
                 if (m_Model == null)

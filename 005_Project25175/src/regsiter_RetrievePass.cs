@@ -28,7 +28,9 @@ public class regsiter_RetrievePass : System.Web.UI.Page
             if (!string.IsNullOrEmpty(Request["id"]) && Context.Items["RetrievePassId"] != null)
             {
                 PS_BLL.SOLLAZO_SystemAdmin_BLL _bll = new PS_BLL.SOLLAZO_SystemAdmin_BLL();
-                Guid id = new Guid(Request["id"]);
+                Guid id;
+                if (!Guid.TryParse(Request["id"], out id))
+                    Server.Transfer("RPUser.aspx", true);
                 if (id.ToString() != Context.Items["RetrievePassId"].ToString())
                 {
                     Server.Transfer("RPUser.aspx", true);

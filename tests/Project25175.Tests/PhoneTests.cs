@@ -1,6 +1,8 @@
 using System;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using PS_BLL;
+using Train_Common;
 using Xunit;
 
 namespace Project25175.Tests
@@ -24,11 +26,20 @@ namespace Project25175.Tests
             return phone;
         }
 
-        /// <summary>Registers and logs a teacher in; the phone is the user name and password.</summary>
+        /// <summary>
+        /// Registers a teacher, has an administrator allow its login on Teacher_Edit.aspx and logs it
+        /// in; the phone is the user name and password.
+        /// </summary>
         private static Browser Teacher(string name, out string phone)
         {
             Browser b = new Browser();
             phone = Register(b, name);
+            b.Get("/phone/Login.aspx");
+            Assert.Contains("还未允许登录", b.Post("/phone/Login.aspx", "txtUser", phone, "txtPass", phone, "btnLogin", "登录"));
+            Browser admin = new Browser().AsAdmin();
+            string id = Regex.Match(admin.Get("/sys/Teacher/Teacher.aspx?name=" + name), "Teacher_Edit.aspx\\?id=([0-9a-f-]+)").Groups[1].Value;
+            admin.Get("/sys/Teacher/Teacher_Edit.aspx?id=" + id);
+            admin.Post("/sys/Teacher/Teacher_Edit.aspx?id=" + id, "txtt_name", name, "txtt_phone", phone, "ddlsex", "女", "ddlDept", "语文组", "chkt_login", "on", "btnSubmit", "保存");
             b.Get("/phone/Login.aspx");
             b.Post("/phone/Login.aspx", "txtUser", phone, "txtPass", phone, "cbAutoLogin", "on", "btnLogin", "登录");
             Assert.Equal("/phone/OrderMeal/OrderMeal.aspx", b.Location);
@@ -45,6 +56,8 @@ namespace Project25175.Tests
             b.Get("/phone/Register.aspx");
             Assert.Contains("请填写姓名", b.Post("/phone/Register.aspx", "txtt_name", "", "txtt_phone", phone, "btnSubmit", "注册"));
             Assert.Contains(phone, new Browser().AsAdmin().Get("/sys/Teacher/Teacher.aspx?name=王老师"));
+            string stored = new SOLLAZO_Teacher_BLL().LoginModel(phone, SOLLAZO_Teacher_BLL.EncryptPass(phone)).t_pass;
+            Assert.Throws<CryptographicException>(() => EncryptString.Decrypt(stored, SOLLAZO_Teacher_BLL.defaultKey));
         }
 
         [Fact]
@@ -78,6 +91,7 @@ namespace Project25175.Tests
             b.Post("/phone/OrderMeal/OrderMeal.aspx", single);
             Assert.Equal("OrderMealComplete.aspx?gq=0&cf=0&cg=3", b.Location.Substring(b.Location.LastIndexOf('/') + 1));
             Assert.Contains("成功预订 3 餐", b.Follow());
+            Assert.Contains("成功预订 &lt;i&gt;3&lt;/i&gt; 餐", b.Get("/phone/OrderMeal/OrderMealComplete.aspx?gq=0&cf=0&cg=%3Ci%3E3%3C/i%3E"));
             Browser admin = new Browser().AsAdmin();
             Assert.Contains("孙老师", admin.Get("/sys/Main.aspx?mclass=2&date=" + day));
             admin.Get("/sys/Main.aspx?excel=1&mclass=2&date=" + day);
@@ -130,11 +144,18 @@ namespace Project25175.Tests
             Browser admin = new Browser().AsAdmin();
             admin.Get("/sys/Notice/NoticeAdd.aspx");
             admin.Post("/sys/Notice/NoticeAdd.aspx", "txtn_title", "体检通知", "txtn_date", "2026-12-10", "txtn_content", "周五体检", "btnSubmit", "保存");
+            for (int i = 0; i < 30; i++)
+                new SOLLAZO_Notice_BLL().Add(new SoltaRix.SOLLAZO_Notice_Model { n_id = Guid.NewGuid(), n_title = "旧通知" + i, n_date = new DateTime(2020, 1, 1) });
             string phone;
             Browser b = Teacher("郑老师", out phone);
             string id = Regex.Match(b.Get("/phone/Notice/NoticeList.aspx"), "NoticeDetail.aspx\\?id=([0-9a-f-]+)\">体检通知").Groups[1].Value;
             Assert.Contains("周五体检", b.Get("/phone/Notice/NoticeDetail.aspx?id=" + id));
-            Assert.Contains("\"canload\":-1", b.Get("/phone/Notice/NoticeList.aspx?index=2"));
+            string more = b.Get("/phone/Notice/NoticeList.aspx?index=2");
+            Assert.Equal(15, Regex.Matches(more, "\"id\"").Count);
+            Assert.Contains("\"canload\":1", more);
+            foreach (Match m in Regex.Matches(b.Get("/phone/Notice/NoticeList.aspx?index=3"), "\"id\":\"([^\"]+)\""))
+                Assert.DoesNotContain(m.Groups[1].Value, more);
+            Assert.Contains("\"canload\":-1", b.Html);
         }
 
         [Fact]
@@ -171,6 +192,7 @@ namespace Project25175.Tests
             admin.Get("/sys/Admin/AdminAdd.aspx");
             admin.Post("/sys/Admin/AdminAdd.aspx", "txtsa_user", "rp", "txtsa_pass", "old", "txtsa_name", "找回", "txt_phone", "13900000002", "txtsa_question", "母校", "txtsa_answer", "一中", "btnSubmit", "保存");
             Browser b = new Browser();
+            Assert.Contains("txtPhone", b.Get("/regsiter/RPReply.aspx?id=x"));
             b.Get("/regsiter/RPUser.aspx");
             Assert.Contains("没有对应的账号", b.Post("/regsiter/RPUser.aspx", "txtPhone", "13900009999", "btnSubmit", "下一步"));
             Assert.Contains("母校", b.Post("/regsiter/RPUser.aspx", "txtPhone", "13900000002", "btnSubmit", "下一步"));
