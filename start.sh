@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the site: the SQL Server stand-in (stubs/SqlServer) on 127.0.0.1:1433, Mono's FastCGI
-# ASP.NET server (mono-fastcgi-server4, of the XSP family) on the site 005_Project25175, and nginx
+# ASP.NET server (mono-fastcgi-server4, of the XSP family) on the site Project25175, and nginx
 # in front of it on 127.0.0.1:PORT. Debian's xsp4 4.2 can't start under Mono 6.8 (it needs TLS
 # classes that Mono.Security no longer has), so nginx serves HTTP for it.
 # Usage: ./start.sh [PORT] [DATABASE_FILE]   (build first: see README)
@@ -10,8 +10,8 @@ port=${1:-8080}
 db=${2:-$root/Project25175.db}
 run=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; rm -rf "$run"' EXIT
-dotnet "$root/stubs/SqlServer/bin/SqlServerStandIn.dll" "$db" "$root/004_PSDAL/sql/schema.sql" 1433 &
-MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$root/005_Project25175" /socket=tcp:127.0.0.1:$((port + 1)) &
+dotnet "$root/stubs/SqlServer/bin/SqlServerStandIn.dll" "$db" "$root/PS_DAL/sql/schema.sql" 1433 &
+MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$root/Project25175" /socket=tcp:127.0.0.1:$((port + 1)) &
 cat > "$run/nginx.conf" <<CONF
 daemon off;
 pid $run/nginx.pid;
@@ -23,7 +23,7 @@ http {
   fastcgi_temp_path $run;
   server {
     listen 127.0.0.1:$port;
-    root $root/005_Project25175;
+    root $root/Project25175;
     index Default.aspx;
     location / {
       fastcgi_pass 127.0.0.1:$((port + 1));
