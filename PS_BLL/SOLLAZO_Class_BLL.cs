@@ -28,7 +28,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_Class_Model对象
+        /// 添加SOLLAZO_Class_Model对象
         /// </summary>
         public bool Add(SOLLAZO_Class_Model model)
         {
@@ -36,7 +36,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_Class_Model对象
+        /// 添加SOLLAZO_Class_Model对象
         /// </summary>
         public bool Add(SOLLAZO_Class_Model model, SqlTransaction tran)
         {
@@ -44,7 +44,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_Class_Model对象
+        /// 更新SOLLAZO_Class_Model对象
         /// </summary>
         public bool Update(SOLLAZO_Class_Model model)
         {
@@ -52,7 +52,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_Class_Model对象
+        /// 更新SOLLAZO_Class_Model对象
         /// </summary>
         public bool Update(SOLLAZO_Class_Model model, SqlTransaction tran)
         {
@@ -61,7 +61,7 @@ namespace PS_BLL
 
 
         /// <summary>
-        /// 删除N25175_Class_Model对象
+        /// 删除SOLLAZO_Class_Model对象
         /// </summary>
         public int Delete(params string[] keys)
         {
@@ -91,7 +91,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 删除N25175_Class_Model对象
+        /// 删除SOLLAZO_Class_Model对象
         /// </summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
@@ -100,7 +100,7 @@ namespace PS_BLL
                 service.c_idParam(key));
         }
         /// <summary>
-        /// 删除N25175_Class_Model对象
+        /// 删除SOLLAZO_Class_Model对象
         /// </summary>
         public bool Delete(Guid key)
         {
@@ -118,7 +118,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_Class_Model对象
+        /// 根据主键返回SOLLAZO_Class_Model对象
         /// </summary>
         public SOLLAZO_Class_Model GetModel(Guid key)
         {
@@ -126,7 +126,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_Class_Model对象
+        /// 根据主键返回SOLLAZO_Class_Model对象
         /// </summary>
         public SOLLAZO_Class_Model GetModel(Guid key, SqlTransaction tran)
         {

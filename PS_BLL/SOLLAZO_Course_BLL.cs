@@ -27,7 +27,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_Course_Model对象
+        /// 添加SOLLAZO_Course_Model对象
         /// </summary>
         public bool Add(SOLLAZO_Course_Model model)
         {
@@ -35,7 +35,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_Course_Model对象
+        /// 添加SOLLAZO_Course_Model对象
         /// </summary>
         public bool Add(SOLLAZO_Course_Model model, SqlTransaction tran)
         {
@@ -43,7 +43,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_Course_Model对象
+        /// 更新SOLLAZO_Course_Model对象
         /// </summary>
         public bool Update(SOLLAZO_Course_Model model)
         {
@@ -51,7 +51,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_Course_Model对象
+        /// 更新SOLLAZO_Course_Model对象
         /// </summary>
         public bool Update(SOLLAZO_Course_Model model, SqlTransaction tran)
         {
@@ -60,7 +60,7 @@ namespace PS_BLL
 
 
         /// <summary>
-        /// 删除N25175_Course_Model对象
+        /// 删除SOLLAZO_Course_Model对象
         /// </summary>
         public int Delete(params string[] keys)
         {
@@ -90,7 +90,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 删除N25175_Course_Model对象
+        /// 删除SOLLAZO_Course_Model对象
         /// </summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
@@ -99,7 +99,7 @@ namespace PS_BLL
                 service.ce_idParam(key));
         }
         /// <summary>
-        /// 删除N25175_Course_Model对象
+        /// 删除SOLLAZO_Course_Model对象
         /// </summary>
         public bool Delete(Guid key)
         {
@@ -117,7 +117,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_Course_Model对象
+        /// 根据主键返回SOLLAZO_Course_Model对象
         /// </summary>
         public SOLLAZO_Course_Model GetModel(Guid key)
         {
@@ -125,7 +125,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_Course_Model对象
+        /// 根据主键返回SOLLAZO_Course_Model对象
         /// </summary>
         public SOLLAZO_Course_Model GetModel(Guid key, SqlTransaction tran)
         {

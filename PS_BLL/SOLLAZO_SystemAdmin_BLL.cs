@@ -30,7 +30,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_SystemAdmin_Model对象
+        /// 添加SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Add(SOLLAZO_SystemAdmin_Model model)
         {
@@ -38,7 +38,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 添加N25175_SystemAdmin_Model对象
+        /// 添加SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Add(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
         {
@@ -46,7 +46,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_SystemAdmin_Model对象
+        /// 更新SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Update(SOLLAZO_SystemAdmin_Model model)
         {
@@ -54,7 +54,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 更新N25175_SystemAdmin_Model对象
+        /// 更新SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Update(SOLLAZO_SystemAdmin_Model model, SqlTransaction tran)
         {
@@ -63,7 +63,7 @@ namespace PS_BLL
 
 
         /// <summary>
-        /// 删除N25175_SystemAdmin_Model对象
+        /// 删除SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public int Delete(params string[] keys)
         {
@@ -93,7 +93,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 删除N25175_SystemAdmin_Model对象
+        /// 删除SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
@@ -102,7 +102,7 @@ namespace PS_BLL
                 service.sa_idParam(key));
         }
         /// <summary>
-        /// 删除N25175_SystemAdmin_Model对象
+        /// 删除SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public bool Delete(Guid key)
         {
@@ -120,7 +120,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_SystemAdmin_Model对象
+        /// 根据主键返回SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public SOLLAZO_SystemAdmin_Model GetModel(Guid key)
         {
@@ -128,7 +128,7 @@ namespace PS_BLL
         }
 
         /// <summary>
-        /// 根据主键返回N25175_SystemAdmin_Model对象
+        /// 根据主键返回SOLLAZO_SystemAdmin_Model对象
         /// </summary>
         public SOLLAZO_SystemAdmin_Model GetModel(Guid key, SqlTransaction tran)
         {

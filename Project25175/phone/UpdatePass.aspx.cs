@@ -37,7 +37,7 @@ public partial class phone_UpdatePass : System.Web.UI.Page
             return 3;
         }
 
-        Guid convert = SOLLAZO_Teacher_BLL.GetLoginKey();
+        Guid tid = SOLLAZO_Teacher_BLL.GetLoginKey();
         string user = Train_Common.PageValidate.InputText(this.txt_Phone.Text, 255);
         string phone = Train_Common.PageValidate.InputText(this.txt_Phone.Text, 255);
 
@@ -46,7 +46,7 @@ public partial class phone_UpdatePass : System.Web.UI.Page
         //检查是否重名
 
 
-        if (tbll.isExistUser(user, convert))
+        if (tbll.isExistUser(user, tid))
         {
             Train_Common.MessageBox.Show(this.Page, string.Format("手机号【{0}】已存在请重新填写一个手机号!", user));
             return 3;
@@ -54,7 +54,7 @@ public partial class phone_UpdatePass : System.Web.UI.Page
         DateTime t_udate = DateTime.Now;
 
         SOLLAZO_Teacher_Model tm = new SOLLAZO_Teacher_Model();
-        tm.t_id = convert;
+        tm.t_id = tid;
         tm.t_user = user;
         tm.t_pass = SOLLAZO_Teacher_BLL.EncryptPass(phone);
         tm.t_name = this.txtNewUser.Text;

@@ -69,13 +69,13 @@ public class regsiter_RPReply : System.Web.UI.Page
 
     protected void btnUpdate_Click(object sender, EventArgs e)
     {
-        int num = Save();
-        if (num == 1)
+        int status = Save();
+        if (status == 1)
         {
             MessageBox.Show(this, "保存成功！");
             return;
         }
-        if (num == 2) MessageBox.Show(this, "错误！保存失败"); 
+        if (status == 2) MessageBox.Show(this, "错误！保存失败"); 
     }
 
     private int Save()

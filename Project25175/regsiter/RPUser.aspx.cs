@@ -23,7 +23,7 @@ public class RetrievePass_RPUser : Page
         SoltaRix.SOLLAZO_SystemAdmin_Model phoneModel = l_bll.GetPhoneModel(phone);
         if (phoneModel != null)
         {
-            base.Server.Transfer(string.Format("RPReply.aspx?id={0}", phoneModel.sa_id), true);
+            Server.Transfer(string.Format("RPReply.aspx?id={0}", phoneModel.sa_id), true);
         }
         else
         {

@@ -46,12 +46,12 @@ public class regsiter_RetrievePass : System.Web.UI.Page
 
     protected void btnUpdate_Click(object sender, EventArgs e)
     {
-        int num = Save();
-        if (num == 1)
+        int status = Save();
+        if (status == 1)
         {
             Server.Transfer("RPComplete.aspx", true);
         }
-        else if (num == 2) MessageBox.Show(this, "错误！保存失败");
+        else if (status == 2) MessageBox.Show(this, "错误！保存失败");
     }
 
     private int Save()

@@ -65,11 +65,11 @@ public partial class sys_MyHeader : System.Web.UI.UserControl
             var o = new JsonObject();
             o.Import(reader);
 
-            string aa = (o["data"]).ToString();
+            string data = o["data"].ToString();
             //实例化一个指定类型的序列化器
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             //进行集合对象的json格式反序列换操作
-            List<SysType> result = serializer.Deserialize<List<SysType>>(aa);
+            List<SysType> result = serializer.Deserialize<List<SysType>>(data);
 
             string items = "";
             for (int i = 0; i < result.Count(); i++)

@@ -18,74 +18,74 @@ public class phone_Notice_NoticeList : Page
             this.GetMoreNotice();
         }
         int index = 1;
-        if (!string.IsNullOrEmpty(base.Request["page"]))
+        if (!string.IsNullOrEmpty(Request["page"]))
         {
-            index = int.Parse(base.Request["page"]);
+            index = int.Parse(Request["page"]);
         }
         int size = 15;
         int startIndex = ((index - 1) * size) + 1;
-        int endIndex = (startIndex + size) - 1;
-        int num4 = 0;
+        int endIndex = startIndex + size - 1;
+        int recordCount = 0;
         SqlWhere w = new SqlWhere();
-        SqlOrder oder = new SqlOrder();
-        oder.Add("n_date", true);
-        oder.Add("n_index", true);
+        SqlOrder order = new SqlOrder();
+        order.Add("n_date", true);
+        order.Add("n_index", true);
         PS_BLL.SOLLAZO_Notice_BLL l_bll = new PS_BLL.SOLLAZO_Notice_BLL();
-        DataTable table = l_bll.Pageing("*", PS_DAL.SOLLAZO_Notice_DAL.TableName, w.ToWhere(), oder.ToOrder(), w.ToParameter(), startIndex, endIndex, out num4);
+        DataTable table = l_bll.Pageing("*", PS_DAL.SOLLAZO_Notice_DAL.TableName, w.ToWhere(), order.ToOrder(), w.ToParameter(), startIndex, endIndex, out recordCount);
         this.rptData.DataSource = table;
         this.rptData.DataBind();
     }
 
     private void GetMoreNotice()
     {
-        JsonObject obj2 = new JsonObject();
+        JsonObject json = new JsonObject();
         try
         {
             int index = 1;
-            if (!string.IsNullOrEmpty(base.Request["index"]))
+            if (!string.IsNullOrEmpty(Request["index"]))
             {
-                index = int.Parse(base.Request["index"]);
+                index = int.Parse(Request["index"]);
             }
             index--;
             int size = 15;
-            if (!string.IsNullOrEmpty(base.Request["size"]))
+            if (!string.IsNullOrEmpty(Request["size"]))
             {
-                size = int.Parse(base.Request["size"]);
+                size = int.Parse(Request["size"]);
             }
-            int num2 = ((((index - 1) * size) + 1) + 15) + 0;
-            int num3 = (num2 + size) - 1;
-            int num4 = 0;
+            int startIndex = (index - 1) * size + 1 + 15;
+            int endIndex = startIndex + size - 1;
+            int recordCount = 0;
             SqlWhere w = new SqlWhere();
-            SqlOrder oder = new SqlOrder();
-            oder.Add("n_date", true);
-            oder.Add("n_index", true);
+            SqlOrder order = new SqlOrder();
+            order.Add("n_date", true);
+            order.Add("n_index", true);
             PS_BLL.SOLLAZO_Notice_BLL l_bll = new PS_BLL.SOLLAZO_Notice_BLL();
-            DataTable table = l_bll.Pageing("*", PS_DAL.SOLLAZO_Notice_DAL.TableName, w.ToWhere(), oder.ToOrder(), w.ToParameter(), num2, num3, out num4);
+            DataTable table = l_bll.Pageing("*", PS_DAL.SOLLAZO_Notice_DAL.TableName, w.ToWhere(), order.ToOrder(), w.ToParameter(), startIndex, endIndex, out recordCount);
             JsonArray array = new JsonArray();
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow row = table.Rows[i];
-                JsonObject obj3 = new JsonObject();
-                obj3.Accumulate("id", row["n_id"]);
-                obj3.Accumulate("title", row["n_title"]);
-                obj3.Accumulate("date", DateTime.Parse(row["n_date"].ToString()).ToString("yyyy-MM-dd"));
-                array.Add(obj3);
+                JsonObject item = new JsonObject();
+                item.Accumulate("id", row["n_id"]);
+                item.Accumulate("title", row["n_title"]);
+                item.Accumulate("date", DateTime.Parse(row["n_date"].ToString()).ToString("yyyy-MM-dd"));
+                array.Add(item);
             }
-            obj2.Accumulate("list", array);
-            if (num3 >= num4)
+            json.Accumulate("list", array);
+            if (endIndex >= recordCount)
             {
-                obj2.Accumulate("canload", -1);
+                json.Accumulate("canload", -1);
             }
             else
             {
-                obj2.Accumulate("canload", 1);
+                json.Accumulate("canload", 1);
             }
         }
         catch (Exception exception)
         {
-            obj2.Accumulate("message", exception.ToString() ?? "");
+            json.Accumulate("message", exception.ToString());
         }
-        base.Response.Write(obj2);
-        base.Response.End();
+        Response.Write(json);
+        Response.End();
     }
 }

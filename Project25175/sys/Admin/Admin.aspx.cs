@@ -17,21 +17,21 @@ public class sys_Admin_Admin : Page
 
     private void DeleteAdmin()
     {
-        Jayrock.Json.JsonObject obj2 = new Jayrock.Json.JsonObject();
+        Jayrock.Json.JsonObject json = new Jayrock.Json.JsonObject();
         try
         {
-            string messageID = base.Request["did"];
-            new PS_BLL.SOLLAZO_SystemAdmin_BLL().Delete(new string[] { messageID });                
-            obj2.Accumulate("state", 1);
+            string did = Request["did"];
+            new PS_BLL.SOLLAZO_SystemAdmin_BLL().Delete(new string[] { did });                
+            json.Accumulate("state", 1);
         }
         catch (Exception exception)
         {
-            obj2.Accumulate("state", -1);
-            obj2.Accumulate("data", "删除失败");
-            obj2.Accumulate("message", exception.ToString());
+            json.Accumulate("state", -1);
+            json.Accumulate("data", "删除失败");
+            json.Accumulate("message", exception.ToString());
         }
-        base.Response.Write(obj2);
-        base.Response.End();
+        Response.Write(json);
+        Response.End();
     }
 
     protected void Page_Load(object sender, EventArgs e)
@@ -51,9 +51,9 @@ public class sys_Admin_Admin : Page
         }
         int index = 1;
         int size = 20;
-        if (!string.IsNullOrEmpty(base.Request["page"]))
+        if (!string.IsNullOrEmpty(Request["page"]))
         {
-            index = int.Parse(base.Request["page"]);
+            index = int.Parse(Request["page"]);
         }
         int startIndex = (index - 1) * size;//开始索引
         int endIndex = (startIndex + size) - 1;//结束索引
@@ -61,10 +61,10 @@ public class sys_Admin_Admin : Page
         w.Add("sa_main", 0, OperType.EQ);//条件查询
         if (!string.IsNullOrEmpty(Request["name"]))
             w.Add("sa_name", Request["name"], OperType.LK);
-        SqlOrder oder = new SqlOrder();
-        oder.Add("sa_index", true);//排序
+        SqlOrder order = new SqlOrder();
+        order.Add("sa_index", true);//排序
         int recordCount = 0;
-        DataTable table = bll.Pageing("*", PS_DAL.SOLLAZO_SystemAdmin_DAL.TableName, w.ToWhere(), oder.ToOrder(), w.ToParameter(), startIndex, endIndex, out recordCount); //执行语句获取结果集
+        DataTable table = bll.Pageing("*", PS_DAL.SOLLAZO_SystemAdmin_DAL.TableName, w.ToWhere(), order.ToOrder(), w.ToParameter(), startIndex, endIndex, out recordCount); //执行语句获取结果集
         this.rptData.DataSource = table;//定义数据源
         this.rptData.DataBind();//绑定数据源
         Train_Common.StaticOper.markPageNav(this,litPage, recordCount, index, size, 2, 2);//页控制功能

@@ -37,12 +37,12 @@ public class sys_Admin_AdminAdd : System.Web.UI.Page
 
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        int num = Save();
-        if (num == 1)
+        int status = Save();
+        if (status == 1)
         {
             Train_Common.MessageBox.WriterScript(this, "window.parent.reload();");
         }
-        else if (num == 2) Train_Common.MessageBox.Show(this, "错误！保存失败");
+        else if (status == 2) Train_Common.MessageBox.Show(this, "错误！保存失败");
     }
 
     private int Save()
@@ -54,10 +54,8 @@ public class sys_Admin_AdminAdd : System.Web.UI.Page
         if (txt_phone.Text.Length > 50) { Train_Common.MessageBox.Show(this.Page, "手机号最多只能填写50个字符！当前" + txt_phone.Text.Length + "字符"); return 3; }
         if (txtsa_answer.Text.Length > 100) { Train_Common.MessageBox.Show(this.Page, "sa_answer最多只能填写100个字符！当前" + txtsa_answer.Text.Length + "字符"); return 3; }
                     
-        string str = "";
         DateTime cdate = DateTime.Now;
         DateTime udate = DateTime.Now;
-        int sw = 0;
         string sa_user = Train_Common.PageValidate.InputText(txtsa_user.Text, 50);
         string sa_pass = Train_Common.PageValidate.InputText(txtsa_pass.Text, 50);
         string sa_name = Train_Common.PageValidate.InputText(txtsa_name.Text, 50);
@@ -74,10 +72,9 @@ public class sys_Admin_AdminAdd : System.Web.UI.Page
             Train_Common.MessageBox.Show(this, "手机号已存在");
             return 3;
         }
-        m_Model.sa_phone = str;
         m_Model.sa_cdate = cdate;
         m_Model.sa_udate = udate;
-        m_Model.sa_main = sw;
+        m_Model.sa_main = 0;
         m_Model.sa_user = sa_user;
         m_Model.sa_pass = PS_BLL.SOLLAZO_SystemAdmin_BLL.EncryptPass(sa_pass);
         m_Model.sa_name = sa_name;

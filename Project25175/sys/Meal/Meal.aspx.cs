@@ -58,9 +58,9 @@ public partial class sys_Meal_Meal : System.Web.UI.Page
         JsonObject result = new JsonObject();
         try
         {
-            SOLLAZO_Meal_BLL eb = new SOLLAZO_Meal_BLL();
-            string cIds = Request["did"];
-            eb.Delete(new string[] { cIds });
+            SOLLAZO_Meal_BLL bll = new SOLLAZO_Meal_BLL();
+            string did = Request["did"];
+            bll.Delete(new string[] { did });
             result.Accumulate("state", 1);
         }
         catch (Exception)

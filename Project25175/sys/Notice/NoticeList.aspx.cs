@@ -51,15 +51,15 @@ public partial class sys_Notice_NoticeList : System.Web.UI.Page
         JsonObject result = new JsonObject();
         try
         {
-            string cIds = Request["did"];
-            SOLLAZO_Notice_BLL bot = new SOLLAZO_Notice_BLL();
-            bot.Delete(new string[] { cIds });
+            string did = Request["did"];
+            SOLLAZO_Notice_BLL bll = new SOLLAZO_Notice_BLL();
+            bll.Delete(new string[] { did });
             result.Accumulate("state", 1);
         }
-        catch (Exception EX)
+        catch (Exception exception)
         {
             result.Accumulate("state", -1);
-            result.Accumulate("message", EX.ToString());
+            result.Accumulate("message", exception.ToString());
         }
         Response.Write(result);
         Response.End();
