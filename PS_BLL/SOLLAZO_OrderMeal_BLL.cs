@@ -234,9 +234,9 @@ namespace PS_BLL
 
         /// <summary>
         /// Bulk-inserts a teacher's imported orders for the date range, leaving out any meal class
-        /// and date the teacher already has an order for; improtData is changed in place.
+        /// and date the teacher already has an order for; importData is changed in place.
         /// </summary>
-        public void TeacherOrderMeal(DateTime dateStart, DateTime dateEnd, Guid teacher, DataTable improtData)
+        public void TeacherOrderMeal(DateTime dateStart, DateTime dateEnd, Guid teacher, DataTable importData)
         {
 
             using (SqlConnection conn = new SqlConnection(Train_DBUtility.WebConnection.ConnectionString))
@@ -257,9 +257,9 @@ namespace PS_BLL
                         // Matching is by meal class and calendar day only; for example, an
                         // existing lunch on 2024-03-05 removes every imported class 2 row for that
                         // day, whatever its time of day.
-                        foreach (DataRow orderrow in improtData.Select(" om_mclass=" + row["om_mclass"] + " AND om_mdate='" + ((DateTime)row["om_mdate"]).ToString("yyyy-MM-dd") + "' "))
+                        foreach (DataRow orderrow in importData.Select(" om_mclass=" + row["om_mclass"] + " AND om_mdate='" + ((DateTime)row["om_mdate"]).ToString("yyyy-MM-dd") + "' "))
                         {
-                            improtData.Rows.Remove(orderrow);
+                            importData.Rows.Remove(orderrow);
                         }
 
                     }
@@ -270,11 +270,11 @@ namespace PS_BLL
                         bcp.DestinationTableName = "SOLLAZO_OrderMeal";
                         // The batch size is set to the whole table so all the rows go in one
                         // batch.
-                        bcp.BatchSize = improtData.Rows.Count;
+                        bcp.BatchSize = importData.Rows.Count;
                         // When every imported row was already ordered, nothing is written but the
                         // transaction still commits.
-                        if (improtData != null && improtData.Rows.Count != 0)
-                            bcp.WriteToServer(improtData);
+                        if (importData != null && importData.Rows.Count != 0)
+                            bcp.WriteToServer(importData);
                         tran.Commit();
                     }
                     catch (Exception ex)

@@ -300,7 +300,7 @@ namespace PS_BLL
 
         public static Guid GetLoginKey()
         {
-            return new Guid(CookieEncrypt.GetEncryptedCookieValue(Admin).ToString());
+            return new Guid(CookieEncrypt.GetEncryptedCookieValue(Admin));
         }
         public static bool IsLogin()
         {
