@@ -29,33 +29,29 @@ namespace SoltaRix
             set { _isAssignment_t_sex = value; }
             get { return _isAssignment_t_sex; }
         }
-        private string _t_jobnumber;
-        private bool _isAssignment_t_jobnumber;
-        private bool _DBNull_t_jobnumber;
+        private string _t_jobNumber;
+        private bool _isAssignment_t_jobNumber;
+        private bool _DBNull_t_jobNumber;
         /// <summary>
-        /// The public names use "jobNumber" but the backing fields use "jobnumber". The exception
-        /// message below names the lowercase form, not the property a caller would assign.
+        /// The exception message below names the lowercase form, not the property a caller would
+        /// assign.
         /// </summary>
         public string t_jobNumber
         {
-            set { _t_jobnumber = value; _isAssignment_t_jobnumber = true; _DBNull_t_jobnumber = false; }
-            get { return _t_jobnumber; }
+            set { _t_jobNumber = value; _isAssignment_t_jobNumber = true; _DBNull_t_jobNumber = false; }
+            get { return _t_jobNumber; }
         }
         public bool DBNull_t_jobNumber
         {
             // False throws. Assign t_jobNumber, not the lowercase name in the message, to cancel a
             // NULL request.
-            set { if (value) { _DBNull_t_jobnumber = true; _isAssignment_t_jobnumber = true; return; } else { throw new Exception("_DBNull_t_jobnumber 不允许设置 false,如需取消NULL赋值 您可以赋值t_jobnumber!"); }; }
-            get { return _DBNull_t_jobnumber; }
+            set { if (value) { _DBNull_t_jobNumber = true; _isAssignment_t_jobNumber = true; return; } else { throw new Exception("_DBNull_t_jobnumber 不允许设置 false,如需取消NULL赋值 您可以赋值t_jobnumber!"); }; }
+            get { return _DBNull_t_jobNumber; }
         }
-        /// <summary>
-        /// Shares its flag with t_jobNumber and DBNull_t_jobNumber despite the different casing of
-        /// the field name.
-        /// </summary>
         public bool IsAssignment_t_jobNumber
         {
-            set { _isAssignment_t_jobnumber = value; }
-            get { return _isAssignment_t_jobnumber; }
+            set { _isAssignment_t_jobNumber = value; }
+            get { return _isAssignment_t_jobNumber; }
         }
         private string _t_dept;
         private bool _isAssignment_t_dept;

@@ -20,7 +20,7 @@ public partial class phone_ValidCode : System.Web.UI.Page
         string checkCode = String.Empty;
 
         //颜色列表，用于验证码、噪线、噪点
-        Color[] cresult = {
+        Color[] colors = {
              Color.FromArgb(124, 181, 236),
               Color.FromArgb(67, 67, 72),
               Color.Red,
@@ -66,7 +66,7 @@ public partial class phone_ValidCode : System.Web.UI.Page
             int x2 = rand.Next(200);
             int y2 = rand.Next(50);
 
-            Color clr = cresult[rand.Next(cresult.Length)];
+            Color clr = colors[rand.Next(colors.Length)];
             using (Pen pen = new Pen(clr))
                 g.DrawLine(pen, x1, y1, x2, y2);
         }
@@ -76,7 +76,7 @@ public partial class phone_ValidCode : System.Web.UI.Page
         {
             string fnt = fonts[rand.Next(fonts.Length)];
             Font ft = new Font(fnt, 26);
-            Color clr = cresult[rand.Next(cresult.Length)];
+            Color clr = colors[rand.Next(colors.Length)];
             using (ft)
             using (SolidBrush brush = new SolidBrush(clr))
                 g.DrawString(checkCode[i].ToString(), ft, brush, (float)i * 40 + 8, (float)3);
@@ -87,7 +87,7 @@ public partial class phone_ValidCode : System.Web.UI.Page
         {
             int x = rand.Next(img.Width);
             int y = rand.Next(img.Height);
-            Color clr = cresult[rand.Next(cresult.Length)];
+            Color clr = colors[rand.Next(colors.Length)];
             img.SetPixel(x, y, clr);
         }
 
